@@ -18,7 +18,7 @@ public static class Program
         while ((line = Console.ReadLine()) != null)
         {
             string[] parts = line.Split(' ');
-            if (parts.Length == 2 && parts[0].StartsWith("btn_") && int.TryParse(parts[1], out int count))
+            if (parts.Length == 2 && GameObject.Find("shuttle").transform.Find(parts[0]) != null && int.TryParse(parts[1], out int count))
             {
                 Hold(parts[0], count);
             }
@@ -64,9 +64,10 @@ public static class Program
     /// <summary>Holds a shuttle button down for count frames, then releases it.</summary>
     public static void Hold(string button, int count)
     {
-        Find<shuttle_btns>("shuttle").down(GameObject.Find(button));
+        shuttle_btns btns = Find<shuttle_btns>("shuttle");
+        btns.down(GameObject.Find(button));
         Frames(count);
-        Find<shuttle_btns>("shuttle").up();
+        btns.up();
     }
 
     public static void Frames(int count)
