@@ -96,7 +96,7 @@ public class Logger : MonoBehaviour
         Vector2 HP = rect_headPanel.anchoredPosition;
         SP.y = HP.y - rect_headPanel.sizeDelta.y;
         rect_scrollPanel.anchoredPosition = SP;
-        rect_scrollPanel.sizeDelta = new Vector2(rect_headPanel.sizeDelta.x, cs.referenceResolution.x - rect_headPanel.sizeDelta.y);
+        rect_scrollPanel.sizeDelta = new Vector2(rect_headPanel.sizeDelta.x, cs.referenceResolution.y - rect_headPanel.sizeDelta.y);
     }
 
     public void logScroll(string STR)

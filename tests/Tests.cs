@@ -17,6 +17,7 @@ public class Tests
         string head = Find<Text>("tx_head").text;
         Assert.Contains("app : " + Find<clockmaster>("clockdisp").date_app.ToString("yyyy/MM/dd HH:mm:ss"), head);
         Assert.Equal(-300, Find<RectTransform>("scrollPanel").anchoredPosition.y);
+        Assert.Equal(1620, Find<RectTransform>("scrollPanel").sizeDelta.y);
     }
 
     [Fact]
@@ -36,13 +37,13 @@ public class Tests
     {
         Build(RuntimePlatform.LinuxPlayer, null);
         Frames(1);
-        for (int i = 0; i < 100; i++)
+        for (int i = 0; i < 150; i++)
         {
             Find<Logger>("Canvas").logScroll("line " + i);
         }
         Text tx = Find<Text>("tx_scroll");
-        Assert.EndsWith("\nline 98\nline 99", tx.text);
-        Assert.Equal(101 * 14 - Find<RectTransform>("scrollPanel").sizeDelta.y, tx.rectTransform.localPosition.y);
+        Assert.EndsWith("\nline 148\nline 149", tx.text);
+        Assert.Equal(151 * 14 - Find<RectTransform>("scrollPanel").sizeDelta.y, tx.rectTransform.localPosition.y);
     }
 
     [Fact]
