@@ -65,13 +65,13 @@ public class shuttle_btns : MonoBehaviour
     /// </summary>
     public void press()
     {
-        if (stepContRoll())
+        if (stepControl())
         {
             starplate.flucMove("min", flucvalue, false);
         }
     }
 
-    bool stepContRoll()
+    bool stepControl()
     {
         bool result = false;
         keystep += 1;
